@@ -150,8 +150,8 @@ public class GallaryCar : MonoBehaviour
 					break;
 				case CAR_GALLARY . CAR_BUY:
 					total_coins = PlayerPrefs.GetInt("coins");
-					// Prices depend on the index: 1 and 2 cost 10000, 3 costs 30000, and 4 needs
-					// 40000 in hand. Index 0 and anything past 4 match no branch and change
+					// Prices depend on the index: 1 and 2 cost 10000, 3 costs 30000, and 4 costs
+					// 40000. Index 0 and anything past 4 match no branch and change
 					// nothing.
 					if (cur_car == 1)
 					{
@@ -214,8 +214,7 @@ public class GallaryCar : MonoBehaviour
 					{
 						if (total_coins >= 40000)
 						{
-							// Starting from 40000, this branch leaves 10000.
-							total_coins -= 30000;
+							total_coins -= 40000;
 							PlayerPrefs.SetInt("car_"+ cur_car, 1);
 							PlayerPrefs.SetInt("coins", total_coins);
 							PlayerPrefs.SetInt("car", cur_car);

@@ -98,7 +98,7 @@ public class GameOver_Script : MonoBehaviour
 			}
 			if (this.replay)
 			{
-				if (PlayerPrefs.GetInt("IsMusicBtn") == 1)
+				if (PlayerPrefs.GetInt("sound") == 1)
 				{
 					startUpSoundController.SendMessage("playButtonSound");
 				}
@@ -113,7 +113,7 @@ public class GameOver_Script : MonoBehaviour
 			}
 			if (this.called_mainMenu)
 			{
-				if (PlayerPrefs.GetInt("IsMusicBtn") == 1)
+				if (PlayerPrefs.GetInt("sound") == 1)
 				{
 					startUpSoundController.SendMessage("playButtonSound");
 					

@@ -126,15 +126,13 @@ public class MenuSound : MonoBehaviour {
 		if (is_Sound_On == mouseCondition) {
 
 			is_Sound_On = false;
-			// Unlike Start and Update, this path shows the on icon after turning sound off and the
-			// off icon after turning it on.
-			menuSound.texture = Sound_tex_on [0];
+			menuSound.texture = Sound_tex_off [0];
 			audio.PlayOneShot (click);
 			PlayerPrefs.SetInt ("sound", 0);
 		} else {
 
 			is_Sound_On = true;
-			menuSound.texture = Sound_tex_off [0];
+			menuSound.texture = Sound_tex_on [0];
 			PlayerPrefs.SetInt ("sound", 1);
 		}
 	}

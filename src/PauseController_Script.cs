@@ -104,8 +104,8 @@ public class PauseController_Script : MonoBehaviour
                 Time.timeScale = 1;
                 isSHowlabel = false;
                 adBool = true;
-                if (PlayerPrefs.GetInt ("IsMusicBtn") == 1) {
-                    // Gameplay music resumes only when the music setting is 1.
+                if (PlayerPrefs.GetInt ("sound") == 1) {
+                    // Gameplay music resumes only when the "sound" setting is 1.
                     startUpSoundController.SendMessage ("setRunningMusic");
                 }
                 startUpSoundController.SendMessage ("playButtonSound");
@@ -115,7 +115,7 @@ public class PauseController_Script : MonoBehaviour
 
             if (restarted) {
                 Time.timeScale = 1;
-                if (PlayerPrefs.GetInt ("IsMusicBtn") == 1) {
+                if (PlayerPrefs.GetInt ("sound") == 1) {
                     startUpSoundController.SendMessage ("playButtonSound");
                 }
                 restarted = false;
@@ -129,7 +129,7 @@ public class PauseController_Script : MonoBehaviour
             if (called_mainMenu) {
                
                 Time.timeScale = 1;
-                if (PlayerPrefs.GetInt ("IsMusicBtn") == 1) {
+                if (PlayerPrefs.GetInt ("sound") == 1) {
                     startUpSoundController.SendMessage ("playButtonSound");
                 }
                 Application.LoadLevel ("StartUp_Scene");
@@ -154,7 +154,7 @@ public class PauseController_Script : MonoBehaviour
             //Pause Play button
             if (GUI.Button (new Rect (scale.x + originalWidth - 70, scale.y + 90, 67, 75), string.Empty)) {
                 paused = true;
-                if (PlayerPrefs.GetInt ("IsMusicBtn") == 1) {
+                if (PlayerPrefs.GetInt ("sound") == 1) {
                     startUpSoundController.SendMessage ("playButtonSound");
                 }
                 startUpSoundController.SendMessage ("setRunningMusicPause");
