@@ -44,9 +44,9 @@ public class GallaryCar : MonoBehaviour
 		}
 
 		PlayerPrefs.SetInt("scene", cur_car);
-		// Every Start overwrites the stored balance with 20000 and marks car_0 as owned, so
-		// purchases made in an earlier visit do not keep their reduced balance.
-		PlayerPrefs.SetInt("coins", 20000);
+		// The first visit starts with 20000 coins; later visits keep the stored balance. Every
+		// Start marks car_0 as owned.
+		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 20000));
 		PlayerPrefs.SetInt("car_0", 1);
 		
 		// A key never set reads as 0, so any entry without a stored 1 counts as locked.

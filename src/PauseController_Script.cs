@@ -108,7 +108,9 @@ public class PauseController_Script : MonoBehaviour
                     // Gameplay music resumes only when the "sound" setting is 1.
                     startUpSoundController.SendMessage ("setRunningMusic");
                 }
-                startUpSoundController.SendMessage ("playButtonSound");
+                if (PlayerPrefs.GetInt ("sound") == 1) {
+                    startUpSoundController.SendMessage ("playButtonSound");
+                }
                 resumed = false;
                 paused = false;
             }

@@ -157,6 +157,11 @@ namespace UnityEngine
 			return ints.GetValueOrDefault (key);
 		}
 
+		public static int GetInt (string key, int defaultValue)
+		{
+			return ints.GetValueOrDefault (key, defaultValue);
+		}
+
 		public static void SetInt (string key, int value)
 		{
 			ints [key] = value;

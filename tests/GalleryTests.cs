@@ -23,11 +23,12 @@ public class GalleryTests : HostTest
 	}
 
 	[Fact]
-	public void BuyingEntry1SpendsTenThousandOfTheStartCoins ()
+	public void BuyingEntry1SpendsTenThousandOfTheStartCoinsAndTheNextVisitKeepsTheBalance ()
 	{
 		string state = Run ("scene gallery", "click next", "click buy");
 		Assert.Contains (" coins=10000 car=1 car_1=1 ", state);
 		Assert.Contains (Unlocked, state);
+		Assert.Contains (" coins=10000 car=1 car_1=1 ", Run ("scene gallery"));
 	}
 
 	[Fact]
