@@ -44,7 +44,6 @@ public class GameOver_Script : MonoBehaviour
 
 	public virtual void  OnGUI ()
 	{
-		bool temp = true;
 		// Everything is laid out for a 1024x768 canvas and scaled to the real screen; a 2048x1536
 		// screen gives a scale of 2 on both axes.
 		this.scale.x = Screen.width / this.originalWidth;
@@ -62,7 +61,7 @@ public class GameOver_Script : MonoBehaviour
 			GUI.Box(new Rect(0, 0, this.originalWidth, this.originalHeight), string.Empty);
 			// adBool starts true in Start and is cleared after the first attempt, so only one ad
 			// is shown per game over even though OnGUI runs many times a frame.
-			if(adBool == temp){
+			if(adBool){
 				// Tries Heyzap first, then Unity Ads, then StartApp, and showing stops at the
 				// first network that is ready. A StartApp ad is always requested afterwards.
 				if (HZInterstitialAd.isAvailable())
@@ -81,7 +80,7 @@ public class GameOver_Script : MonoBehaviour
 
 			// Seconds are padded to two digits, so 1 minute 5 seconds shows as 1:05.
 			string timeStr = string.Format("{0:0}:{1:00}", Horse_Run.minutes, Horse_Run.seconds);
-			GUI.Label(new Rect(this.scale.x + 325, this.scale.y + 300, 500, 90), string.Empty + timeStr);
+			GUI.Label(new Rect(this.scale.x + 325, this.scale.y + 300, 500, 90), timeStr);
 			GUI.Label(new Rect(this.scale.x + 325, this.scale.y + 450, 500, 90), string.Empty + Horse_Run.isFalutValue);		
 			GUI.Label(new Rect(this.scale.x + 325, this.scale.y + 600, 500, 90), string.Empty + Horse_Run.currentCash);			
 			if (IsLevelCompleteTrigger.isLevelCompleteCollide)

@@ -121,9 +121,8 @@ public class MenuSound : MonoBehaviour {
 	{
 		
 		//--------web player------------//
-		bool mouseCondition = true;
 		if (!IsMobile ())
-		if (is_Sound_On == mouseCondition) {
+		if (is_Sound_On) {
 
 			is_Sound_On = false;
 			menuSound.texture = Sound_tex_off [0];

@@ -48,8 +48,6 @@ public class PauseController_Script : MonoBehaviour
 
     public void OnGUI ()
     {
-        bool isAdmob;
-        isAdmob = true;
         // At 2048x1536 both factors are 2, so the 300x57 buttons draw at 600x114.
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
@@ -68,7 +66,7 @@ public class PauseController_Script : MonoBehaviour
      
             // adBool starts true and only resume sets it true again, so at most one interstitial
             // shows per pause.
-            if (adBool == isAdmob) {
+            if (adBool) {
                 
                 // Unity Ads goes first, then Heyzap, and StartApp is the fallback when neither is
                 // ready.
