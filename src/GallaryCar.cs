@@ -275,11 +275,11 @@ public class GallaryCar : MonoBehaviour
 	public virtual bool  IsMobile ()
 	{
 		// True only on Android and iOS players; the editor and desktop builds return false.
-		bool x = Application.platform == RuntimePlatform . Android;
-		if (!x)
+		bool mobile = Application.platform == RuntimePlatform . Android;
+		if (!mobile)
 		{
-			x = Application.platform == RuntimePlatform . IPhonePlayer;
+			mobile = Application.platform == RuntimePlatform . IPhonePlayer;
 		}
-		return x;
+		return mobile;
 	}
 }
