@@ -103,10 +103,8 @@ public class PauseController_Script : MonoBehaviour
                 isSHowlabel = false;
                 adBool = true;
                 if (PlayerPrefs.GetInt ("sound") == 1) {
-                    // Gameplay music resumes only when the "sound" setting is 1.
+                    // Gameplay music resumes and the click plays only when the "sound" setting is 1.
                     startUpSoundController.SendMessage ("setRunningMusic");
-                }
-                if (PlayerPrefs.GetInt ("sound") == 1) {
                     startUpSoundController.SendMessage ("playButtonSound");
                 }
                 resumed = false;
